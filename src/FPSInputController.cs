@@ -1,12 +1,12 @@
 using UnityEngine;
 
-[RequireComponent(typeof(FPSController))]
+[RequireComponent(typeof(gunCtrl))]
 public class FPSInputController : MonoBehaviour
 
 {
     public static bool isShoot = false;
     private GunHanddle gunHanddle;
-    private FPSController FPSmotor;
+    private gunCtrl FPSmotor;
     private TouchScreenVal touchMove, touchAim, touchShoot, touchZoom;
     public Touch touch;
     public static bool zoomactive = false;
@@ -22,7 +22,7 @@ public class FPSInputController : MonoBehaviour
 
     void Awake()
     {
-        FPSmotor = GetComponent<FPSController>();
+        FPSmotor = GetComponent<gunCtrl>();
         gunHanddle = GetComponent<GunHanddle>();
     }
 
