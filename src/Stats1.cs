@@ -110,13 +110,13 @@ public class Stats1 : MonoBehaviour {
 				}
 
 		//When time limit is 0
-		if (gameTime < 1 && !isGameOver && Application.loadedLevel == 2) {
+		if (gameTime < 1 && !isGameOver && Application.loadedLevel >= 2) {
 			if (isGameOver) {
 				return;
 					}
 
 			// Dropping under one second ends the round the same way zero health does. This branch
-			// is reached only while the loaded scene has build index 2.
+			// is reached in the round scenes, build indexes 2 to 4.
 			stopAll ();
 			fpsControl(false);
 			LoadMenu (3);
