@@ -78,7 +78,7 @@ public static class Scenes {
 		levels.BtnTotal = Enumerable.Range (0, 30).Select (i => Add<Button> ("Level" + i, root)).ToArray ();
 		levels.loading = Make ("Loading", root);
 		levels.LoadingSlider = Add<Slider> ("LoadingBar", levels.loading);
-		levels.LoadingSlider.maxValue = 5;
+		levels.LoadingSlider.maxValue = 4;
 		levels.Backbtn = Add<Button> ("BackfromLevel", root).gameObject;
 		levels.ObjectiveText = Add<Text> ("ObjectiveText", root);
 		Buttons ("Canvas");

@@ -97,7 +97,7 @@ public class MenuTests {
 	public void ChoosingALevelFillsTheBarThenLoadsTheModesScene () {
 		Game.Load ("LevelSelection", ("ModeNumber", 1));
 		string screen = Game.Run ("LevelSelection SelectLevels 4", "wait 5.4");
-		Assert.Contains ("LoadingBar 5.00/5", screen);
+		Assert.Contains ("LoadingBar 4.00/4", screen);
 		Assert.DoesNotContain ("BackfromLevel", screen);
 		Assert.Contains ("[Desert] ", Game.Run ("wait 0.2"));
 		Assert.Equal (4, PlayerPrefs.GetInt ("Level"));
