@@ -62,10 +62,6 @@ namespace UnityEngine {
 		public static Vector3 operator * (Vector3 a, float d) {
 			return (N.Vector3)a * d;
 		}
-
-		public override string ToString () {
-			return string.Format ("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
-		}
 	}
 
 	public struct Quaternion {

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine {
 	public static class Time {
 		// The frame's step times timeScale.
-		public static float deltaTime, time, timeScale = 1;
+		public static float deltaTime, timeScale = 1;
 	}
 
 	public static class Application {
@@ -73,7 +73,6 @@ namespace UnityEngine {
 	public enum KeyCode { Escape = 27 }
 
 	public struct Touch {
-		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}

@@ -31,7 +31,6 @@ namespace UnityEngine.SceneManagement {
 			frame++;
 			Time.deltaTime = frameTime * Time.timeScale;
 			clock += Time.deltaTime;
-			Time.time = (float)clock;
 			MonoBehaviour[] live = StartAll ();
 			foreach (MonoBehaviour b in live) {
 				if (b.started && Live (b)) {
