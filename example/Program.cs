@@ -24,15 +24,14 @@ public static class Program {
 	public static void Do (string line) {
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		float x = 0, y = 0;
-		bool numbers = words.Skip (1).All (w => float.TryParse (w, NumberStyles.Float, CultureInfo.InvariantCulture, out y));
+		bool numbers = words.Length > 1 && Number (words [1], out x) && (words.Length < 3 || Number (words [2], out y));
 		GameObject target = words.Length > 1 ? GameObject.Find (words [words [0] == "toggle" ? 1 : 0]) : null;
 		if (words.Length == 2 && words [0] == "wait" && numbers) {
-			for (int i = 0; i < Math.Round (y * 60); i++) {
+			for (int i = 0; i < Math.Round (x * 60); i++) {
 				SceneManager.RunFrame ();
 			}
 			return;
 		} else if (words.Length == 3 && words [0] == "aim" && numbers) {
-			x = float.Parse (words [1], CultureInfo.InvariantCulture);
 			Vector2 end = new Vector2 (Screen.width / 2 + x, Screen.height / 2 + y);
 			Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = end, deltaPosition = new Vector2 (x, y) } };
 		} else if (words.Length == 2 && words [0] == "toggle" && target && target.GetComponent<Toggle> ()) {
@@ -46,11 +45,15 @@ public static class Program {
 		SceneManager.RunFrame ();
 	}
 
+	static bool Number (string word, out float f) {
+		return float.TryParse (word, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
+	}
+
 	static object Value (string word) {
 		if (int.TryParse (word, out int i)) {
 			return i;
 		}
-		if (float.TryParse (word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) {
+		if (Number (word, out float f)) {
 			return f;
 		}
 		if (bool.TryParse (word, out bool b)) {

@@ -130,8 +130,8 @@ public static class Scenes {
 	}
 
 	static GameObject Vehicle (string name, string tag, int hp, Vector3 position, float turn, GameObject wreck) {
-		GameObject vehicle = Spawn (tag, 0);
-		vehicle.name = name;
+		GameObject vehicle = Make (name);
+		vehicle.tag = tag;
 		vehicle.transform.position = position;
 		vehicle.transform.rotation = Quaternion.AngleAxis (turn, Vector3.up);
 		heliScript health = vehicle.AddComponent<heliScript> ();

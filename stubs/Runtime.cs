@@ -138,8 +138,11 @@ namespace UnityEngine {
 				System.Numerics.Vector3 to = c.transform.position - origin;
 				float along = System.Numerics.Vector3.Dot (to, d);
 				float aside = to.LengthSquared () - along * along;
+				if (aside > c.radius * c.radius) {
+					continue;
+				}
 				float entry = along - (float)Math.Sqrt (c.radius * c.radius - aside);
-				if (aside <= c.radius * c.radius && entry >= 0 && entry < nearest) {
+				if (entry >= 0 && entry < nearest) {
 					nearest = entry;
 					hitInfo.collider = c;
 				}

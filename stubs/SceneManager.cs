@@ -78,11 +78,10 @@ namespace UnityEngine.SceneManagement {
 				}
 			}
 			foreach ((Collider a, Collider b) in now.Except (touching).ToArray ()) {
-				foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour> ().ToArray ()) {
-					Call (m, "OnTriggerEnter", b);
-				}
-				foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour> ().ToArray ()) {
-					Call (m, "OnTriggerEnter", a);
+				foreach ((Collider self, Collider other) in new[] { (a, b), (b, a) }) {
+					foreach (MonoBehaviour m in self.gameObject.components.OfType<MonoBehaviour> ().ToArray ()) {
+						Call (m, "OnTriggerEnter", other);
+					}
 				}
 			}
 			touching = now;
