@@ -24,6 +24,7 @@ public class gunCtrl : MonoBehaviour
 	public Vector3 rotationDif;
 	public Vector3 positionDif;
     public Vector3 lastRotation;
+	public Vector3 lastPosition;
 		
 	void Start()
 	{
@@ -63,8 +64,9 @@ public class gunCtrl : MonoBehaviour
 		
 		// Differences of world Euler angles can jump by about 360 when an angle wraps.
 		rotationDif = transform.rotation.eulerAngles - lastRotation;
-		positionDif = transform.localPosition - positionDif;
+		positionDif = transform.localPosition - lastPosition;
 		lastRotation = transform.rotation.eulerAngles;
+		lastPosition = transform.localPosition;
 		
 
 	}

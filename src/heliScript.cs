@@ -4,6 +4,7 @@ public class heliScript : MonoBehaviour {
 	public int hp;
 	public GameObject[] deadBody;
 	public AudioSource myAudioSource;
+	int fullHp;
 	void Awake () {
 		// Only the object named "A1" plays its sound, and only when "Sound" is 1 outside the
 		// "main" scene.
@@ -21,6 +22,7 @@ public class heliScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {	
+		fullHp = hp;
 	}
 	
 	// Update is called once per frame
@@ -34,6 +36,8 @@ public class heliScript : MonoBehaviour {
 		// Any other name gets a wreck but no score and no "destroy".
 		if(hp <= 0){
 			Debug.Log("HelliDead");
+			// The vehicle is reused, so it starts again at full hp.
+			hp = fullHp;
 			// deadBody needs at least one entry.
 			Instantiate(deadBody[Random.Range(0,deadBody.Length)],gameObject.transform.position,gameObject.transform.localRotation);
 			

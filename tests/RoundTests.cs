@@ -69,8 +69,9 @@ public class RoundTests {
 		Game.Run ("aim 10 -5");
 		Assert.Equal (10, Game.At ("Player").rotation.eulerAngles.y, 1);
 		Assert.Equal (355, Game.At ("Player").rotation.eulerAngles.x, 1);
-		Game.Run ("aim 100 0");
+		Game.Run ("aim 100 0", "aim 100 0");
 		Assert.Equal (60, Game.At ("Player").rotation.eulerAngles.y, 1);
+		Assert.Equal (new Vector3 (0, 0, 0), Game.At ("Player").GetComponent<gunCtrl> ().positionDif);
 	}
 
 	[Fact]
@@ -84,12 +85,15 @@ public class RoundTests {
 		Assert.Contains ("Score+50 \"+50\" | Score \"50\"", screen);
 		Assert.NotNull (GameObject.Find ("Wreck(Clone)"));
 		Assert.Equal (60, Game.At ("military_jeep_green").position.x);
+		InFront ("military_jeep_green");
+		Assert.Contains ("Score \"50\"", Game.Run ("Player Is_shooitng true"));
+		Assert.Contains ("Score \"100\"", Game.Run ("Player Is_shooitng true"));
 		Assert.DoesNotContain ("Score+50", Game.Run ("wait 1.5"));
 		GameObject.Find ("MP5KA4").SetActive (false);
 		InFront ("T-90");
-		Assert.Contains ("Score \"250\"", Game.Run ("Player Is_shooitng true", "Player Is_shooitng true"));
+		Assert.Contains ("Score \"300\"", Game.Run ("Player Is_shooitng true", "Player Is_shooitng true"));
 		InFront ("A1");
-		Assert.Contains ("Score \"550\"", Game.Run ("Player Is_shooitng true", "Player Is_shooitng true"));
+		Assert.Contains ("Score \"600\"", Game.Run ("Player Is_shooitng true", "Player Is_shooitng true"));
 	}
 
 	[Fact]
