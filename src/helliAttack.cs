@@ -41,8 +41,7 @@ public class helliAttack : MonoBehaviour {
 			dr_spawner = GameObject.FindWithTag("DR_spawn").gameObject;	
 					helliR_spawner=GameObject.FindWithTag("Helli_spawn").gameObject;
 		HelliDr_spawner=GameObject.FindWithTag("Helli_Dr_spawn").gameObject;
-		GameObject go= GameObject.FindGameObjectWithTag("myplayer");
-		target=go.transform;
+		target=GameObject.FindGameObjectWithTag("myplayer").transform;
 		attackTime = 0;
 		coolDown=4;
 		
@@ -128,7 +127,7 @@ public class helliAttack : MonoBehaviour {
 	}
 	
 	private void Attack(){
-		float p=Vector3.Distance(target.transform.position,transform.position);
+		float p=Vector3.Distance(target.position,transform.position);
 		Debug.Log("I'm " + p);
 		// The 35 damage lands only within 55 units, whatever attackDistance is set to.
 		if(p<55){
