@@ -94,12 +94,9 @@ public class LevelSelection : MonoBehaviour {
 	public IEnumerator SelectLevel(){
 		loading.SetActive (true);
 		if (LoadingSlider.value < LoadingSlider.maxValue) {
-			int rand;
-			{
-				// Range with int bounds excludes the upper one, so rand is 1, 2 or 3; near that
-				// value the bar holds for 0.2 seconds.
-				rand = Random.Range (1, 4);
-			}
+			// Range with int bounds excludes the upper one, so rand is 1, 2 or 3; near that
+			// value the bar holds for 0.2 seconds.
+			int rand = Random.Range (1, 4);
 			yield return new WaitForSeconds (0.01f);
 			LoadingSlider.value += Time.deltaTime;
 			if (LoadingSlider.value >= rand && LoadingSlider.value <= rand + 0.05f) {
