@@ -323,7 +323,7 @@ public class Stats1 : MonoBehaviour {
 		}
 		// Index 1 is the pause menu, 2 is level complete and 3 is game over. Freezing time also
 		// stops anything scaled by Time.deltaTime.
-		menues [l].gameObject.SetActiveRecursively (true);
+		menues [l].SetActiveRecursively (true);
 		Time.timeScale = 0;
 			}
 		
@@ -340,7 +340,7 @@ public class Stats1 : MonoBehaviour {
 				}
 		// Time resumes before the panel hides.
 		Time.timeScale = 1;
-		menues [U].gameObject.SetActiveRecursively (false);
+		menues [U].SetActiveRecursively (false);
 	}
 
 	/// <summary>
@@ -373,17 +373,17 @@ public class Stats1 : MonoBehaviour {
 	/// </summary>
 	void scoring(int s){
 		if (s == 50) {
-			score [0].gameObject.SetActive (true);
-			score [0].gameObject.AddComponent<disable> ();
+			score [0].SetActive (true);
+			score [0].AddComponent<disable> ();
 			currScore.text = (Int32.Parse (currScore.text) + 50).ToString();
 		} else if (s ==200) {
-			score [1].gameObject.SetActive (true);
-			score [1].gameObject.AddComponent<disable> ();
+			score [1].SetActive (true);
+			score [1].AddComponent<disable> ();
 			currScore.text = (Int32.Parse (currScore.text) + 200).ToString();
 			
 		} else if (s ==300) {
-			score [2].gameObject.SetActive (true);
-			score [2].gameObject.AddComponent<disable> ();
+			score [2].SetActive (true);
+			score [2].AddComponent<disable> ();
 			currScore.text = (Int32.Parse (currScore.text) + 300).ToString();
 			
 				}

@@ -103,7 +103,7 @@ public class helliAttack : MonoBehaviour {
 		isReset = true;
 		// Returns a "Helli_up" object to Helli_spawn's x, keeping its y and z.
 		if (gameObject.tag == "Helli_up") {
-			float px = helliR_spawner.gameObject.transform.position.x;
+			float px = helliR_spawner.transform.position.x;
 			gameObject.transform.position = new Vector3 (px, gameObject.transform.position.y, gameObject.transform.position.z);
 				}
 		yield return new WaitForSeconds (1f);
@@ -116,7 +116,7 @@ public class helliAttack : MonoBehaviour {
 	void replace_r(){
 		
 		if (gameObject.tag == "Helli_up") {
-			float px = HelliDr_spawner.gameObject.transform.position.x;
+			float px = HelliDr_spawner.transform.position.x;
 			gameObject.transform.position = new Vector3 (px, gameObject.transform.position.y, gameObject.transform.position.z);
 			
 			if (gameObject.tag == "Helli_up") {isStay = true; }}}

@@ -66,10 +66,10 @@ public class traffic_move : MonoBehaviour {
 	void replace_r(){
 		
 		if (gameObject.tag == "jeepFast" || gameObject.tag == "jeepSlow" || gameObject.tag == "TankSlow"||gameObject.tag == "TankFast") {
-			float px = r_spawner.gameObject.transform.position.x;
+			float px = r_spawner.transform.position.x;
 			gameObject.transform.position = new Vector3 (px, gameObject.transform.position.y, gameObject.transform.position.z);
 				} else if (gameObject.tag == "Helli_up") {
-			float px = HelliDr_spawner.gameObject.transform.position.x;
+			float px = HelliDr_spawner.transform.position.x;
 			gameObject.transform.position = new Vector3 (px, gameObject.transform.position.y, gameObject.transform.position.z);
 			if (gameObject.tag == "Helli_up") {isStay = true; StartCoroutine(Wait());}}}
 	
@@ -82,10 +82,10 @@ public class traffic_move : MonoBehaviour {
 		
 		isReset = true;
 			if (gameObject.tag == "jeepFast" || gameObject.tag == "jeepSlow" || gameObject.tag == "TankSlow"||gameObject.tag == "TankFast") {
-			float px = dr_spawner.gameObject.transform.position.x;
+			float px = dr_spawner.transform.position.x;
 			gameObject.transform.position = new Vector3 (px, gameObject.transform.position.y, gameObject.transform.position.z);
 		} else if (gameObject.tag == "Helli_up") {
-			float px = helliR_spawner.gameObject.transform.position.x;
+			float px = helliR_spawner.transform.position.x;
 			gameObject.transform.position = new Vector3 (px, gameObject.transform.position.y, gameObject.transform.position.z);
 				}
 		yield return new WaitForSeconds (1f);
